@@ -125,7 +125,7 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
         /// <summary>
         /// The generic name
         /// </summary>
-        private const string GENERIC_NAME = "Galenic Name";
+        private const string GENERIC_NAME = "Generic Name";
         /// <summary>
         /// The generic name META
         /// </summary>
