@@ -59,8 +59,8 @@ namespace JapanRegionExample
 
             Console.WriteLine("c. Hierarchy columns in list view order");
             var comparer = new Japan.ListViewItemComparerLogic();
-            foreach (var column in table.Columns.Cast<DataColumn>().OrderBy(x => comparer.SortValue(x.ColumnName, comparer.SortBaseValue())))
-                Console.WriteLine($"   {comparer.SortValue(column.ColumnName, comparer.SortBaseValue())} {column.ColumnName}");
+            foreach (var column in table.Columns.Cast<DataColumn>().Select(x => (Value: comparer.SortValue(x.ColumnName, comparer.SortBaseValue()), x.ColumnName)).OrderBy(x => x.Value))
+                Console.WriteLine($"   {column.Value} {column.ColumnName}");
 
             Console.WriteLine("d. Sequence tracking report");
             var repository = new SubmissionRepository();
