@@ -74,5 +74,17 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic.Tests
 
             Assert.Equal("hypertension\n", row["Indication"]);
         }
+
+        [Fact]
+        public void AddValueMetaDataKeepsAProductThatEndsAnEarlierOne()
+        {
+            var row = FillRow(new IsmHierarchy(),
+                new EctdMetadata("Product", "Veltacin Tablets 10 mg", 1),
+                new EctdMetadata("Manufacturer", "Osaka Pharma", 1),
+                new EctdMetadata("Product", "10 mg", 2),
+                new EctdMetadata("Manufacturer", "Osaka Pharma", 2));
+
+            Assert.Equal("Veltacin Tablets 10 mg\n10 mg\n", row["Product"]);
+        }
     }
 }

@@ -232,27 +232,27 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
                             type = type + metadata.MetadataValue + "\n";
                             break;
                         case PRODUCT:
-                            if (product.IndexOf(metadata.MetadataValue + "\n") < 0) product = product + metadata.MetadataValue + "\n";
+                            if (("\n" + product).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) product = product + metadata.MetadataValue + "\n";
                             break;
                         case PRODUCT_TYPE:
                             util.AddValue(row, IsmHierarchy.PRODUCT_TYPE, metadata.MetadataValue, true);
                             break;
                         case SUBTANCE:
-                            if (substance.IndexOf(metadata.MetadataValue + "\n") < 0) substance = substance + metadata.MetadataValue + "\n";
+                            if (("\n" + substance).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) substance = substance + metadata.MetadataValue + "\n";
                             break;
                         case SUBTANCE_MANUFACTURER:
-                            if (substanceManufacturer.IndexOf(metadata.MetadataValue + "\n") < 0) substanceManufacturer = substanceManufacturer + metadata.MetadataValue + "\n";
+                            if (("\n" + substanceManufacturer).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) substanceManufacturer = substanceManufacturer + metadata.MetadataValue + "\n";
                             break;
                         case MANUFACTURER:
                             if (row.Table.Columns.Contains(PRODUCT_MANUFACTURER) &&
-                                row[PRODUCT_MANUFACTURER].ToString().IndexOf(metadata.MetadataValue + "\n") < 0)
+                                ("\n" + row[PRODUCT_MANUFACTURER]).IndexOf("\n" + metadata.MetadataValue + "\n") < 0)
                                 util.AddValue(row, IsmHierarchy.PRODUCT_MANUFACTURER, metadata.MetadataValue, true);
                             break;
                         case DOSAGE_FORM:
-                            if (dosageForm.IndexOf(metadata.MetadataValue + "\n") < 0) dosageForm = dosageForm + metadata.MetadataValue + "\n";
+                            if (("\n" + dosageForm).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) dosageForm = dosageForm + metadata.MetadataValue + "\n";
                             break;
                         case DOSAGE_STRENGTH:
-                            if (dosageStrength.IndexOf(metadata.MetadataValue + "\n") < 0) dosageStrength = dosageStrength + metadata.MetadataValue + "\n";
+                            if (("\n" + dosageStrength).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) dosageStrength = dosageStrength + metadata.MetadataValue + "\n";
                             break;
                         case EXCIPIENT:
                             excipient = excipient + metadata.MetadataValue + "\n";
