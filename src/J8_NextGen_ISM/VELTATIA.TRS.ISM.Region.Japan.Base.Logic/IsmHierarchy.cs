@@ -51,13 +51,13 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
         /// </summary>
         private const string PRODUCT_TYPE = "Product Type";
         /// <summary>
-        /// The subtance
+        /// The substance
         /// </summary>
-        private const string SUBTANCE = "Substance";
+        private const string SUBSTANCE = "Substance";
         /// <summary>
-        /// The subtance manufacturer
+        /// The substance manufacturer
         /// </summary>
-        private const string SUBTANCE_MANUFACTURER = "Substance Manufacturer";
+        private const string SUBSTANCE_MANUFACTURER = "Substance Manufacturer";
         /// <summary>
         /// The manufacturer
         /// </summary>
@@ -192,9 +192,9 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
                     string key = metadata.MetadataName;
                     if (key == MANUFACTURER)
                     {
-                        if (nodes.Any(x => x.MetadataName == SUBTANCE && !String.IsNullOrEmpty(x.MetadataValue)))
+                        if (nodes.Any(x => x.MetadataName == SUBSTANCE && !String.IsNullOrEmpty(x.MetadataValue)))
                         {
-                            if (row.Table.Columns.Contains(SUBTANCE_MANUFACTURER)) key = SUBTANCE_MANUFACTURER;
+                            if (row.Table.Columns.Contains(SUBSTANCE_MANUFACTURER)) key = SUBSTANCE_MANUFACTURER;
                         }
                     }
                     else if (key == PRODUCT)
@@ -237,10 +237,10 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
                         case PRODUCT_TYPE:
                             util.AddValue(row, IsmHierarchy.PRODUCT_TYPE, metadata.MetadataValue, true);
                             break;
-                        case SUBTANCE:
+                        case SUBSTANCE:
                             if (("\n" + substance).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) substance = substance + metadata.MetadataValue + "\n";
                             break;
-                        case SUBTANCE_MANUFACTURER:
+                        case SUBSTANCE_MANUFACTURER:
                             if (("\n" + substanceManufacturer).IndexOf("\n" + metadata.MetadataValue + "\n") < 0) substanceManufacturer = substanceManufacturer + metadata.MetadataValue + "\n";
                             break;
                         case MANUFACTURER:
@@ -334,8 +334,8 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
             }
 
             row[PRODUCT] = product;
-            row[SUBTANCE] = substance;
-            row[SUBTANCE_MANUFACTURER] = substanceManufacturer;
+            row[SUBSTANCE] = substance;
+            row[SUBSTANCE_MANUFACTURER] = substanceManufacturer;
             row[DOSAGE_FORM] = dosageForm;
             row[DOSAGE_STRENGTH] = dosageStrength;
             row[EXCIPIENT] = excipient;
