@@ -114,7 +114,7 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
                 if (string.IsNullOrEmpty(metadatavalue))
                 {
                     string key1 = row[APPLICATION_ID].ToString() + "-" + Convert.ToInt32(row[SEQUENCE]).ToString();
-                    if (successCompiledSubs!=null && successCompiledSubs.ContainsKey(key1)) metadatavalue = Convert.ToDateTime(successCompiledSubs[key1]).ToString("MM/dd/yyyy hh:mm:ss tt");
+                    if (successCompiledSubs!=null && successCompiledSubs.ContainsKey(key1)) metadatavalue = successCompiledSubs[key1].ToString("MM/dd/yyyy hh:mm:ss tt");
                 }
                 if (!string.IsNullOrEmpty(metadatavalue)) row[regionValue] = metadatavalue;
                 else row[regionValue] = "X";
