@@ -52,9 +52,9 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
         /// </summary>
         private const string SUBMISSION_TYPE = "submission-type";
         /// <summary>
-        /// The submission type val
+        /// The submission type column
         /// </summary>
-        private const string SUBMISSION_TYPEVAL = "Submission Type";
+        private const string SUBMISSION_TYPE_COLUMN = "Submission Type";
         #endregion
 
         public override DataTable FormatRegionReport(SortedList<string, DateTime> successCompiledSubs, string regionalName,Dictionary<string, IRegionalObject> regionalList, string application, string sequence)
@@ -120,7 +120,7 @@ namespace VELTATIA.TRS.ISM.Region.Japan.Base.Logic
                 else row[regionValue] = "X";
                 if (submissionHashtable.ContainsKey(SUBMISSION_TYPE))
                 {
-                    row[SUBMISSION_TYPEVAL] = string.Join("\n",
+                    row[SUBMISSION_TYPE_COLUMN] = string.Join("\n",
                         ((ArrayList)submissionHashtable[SUBMISSION_TYPE]).OfType<string>().OrderBy(x => x)
                             .Distinct().ToArray());
                 }
